@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class showBonus : MonoBehaviour
+{
+	private Transform player; 
+    private Text cntDownTimer;
+   
+	void Start()
+	{
+		player = GameObject.FindGameObjectWithTag("Player").transform;
+		cntDownTimer = GetComponent<Text>();
+	}
+
+    void Update()
+    {
+		cntDownTimer.rectTransform.position = new Vector3(player.position.x+2.15f,player.position.y+0.5f,0);
+    }
+}
