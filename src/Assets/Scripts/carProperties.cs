@@ -76,7 +76,7 @@ public class carProperties : MonoBehaviour {
 				float money = PlayerPrefs.GetFloat("money") - _price;
 				PlayerPrefs.SetFloat("money",money);
 				_isPurhased = true;
-				sounds.gameObject.BroadcastMessage("Buy",SendMessageOptions.RequireReceiver);
+				sounds.gameObject.BroadcastMessage("buy",SendMessageOptions.RequireReceiver);
 				}else{
 					sounds.gameObject.BroadcastMessage("notBuy",SendMessageOptions.RequireReceiver);
 				}
