@@ -27,8 +27,8 @@ public static class Host {
 
 	public static void Command(string line) {
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		GameObject target = word.Length > 1 ? GameObject.Find(word[1]) : null;
 		if (word.Length == 0) return;
+		GameObject target = word.Length > 1 ? GameObject.Find(word[1]) : null;
 		if (word[0] is "click" or "hold" or "release" && !target) {
 			Console.WriteLine("not on screen: " + word[1]);
 			return;

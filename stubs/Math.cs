@@ -103,13 +103,6 @@ namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color green => new Color(0, 1, 0, 1);
+		public static Color green => new Color { g = 1, a = 1 };
 	}
 }
