@@ -192,14 +192,14 @@ public class playerControl : MonoBehaviour {
 		RaycastHit hit1;
 		if(Physics.Raycast (arkaSolTeker.position,Vector3.down,out hit1,1)){
 			if(hit1.collider.gameObject.tag!="tekeriz"){
-			Transform teker= Instantiate (tekeriz,hit1.point+Vector3.up/10,Quaternion.identity )as Transform;
+			Transform teker= Instantiate (tekeriz,hit1.point+Vector3.up/10,Quaternion.identity );
 			Destroy(teker.gameObject,1);
 			}
 		}
 		RaycastHit hit2;
 		if(Physics.Raycast (arkaSagTeker.position,Vector3.down,out hit2,1)){
 			if(hit2.collider.gameObject.tag!="tekeriz"){
-				Transform teker= Instantiate (tekeriz,hit2.point+Vector3.up/10,Quaternion.identity )as Transform;
+				Transform teker= Instantiate (tekeriz,hit2.point+Vector3.up/10,Quaternion.identity );
 				Destroy(teker.gameObject,1);
 			}
 		}
@@ -303,10 +303,7 @@ public class playerControl : MonoBehaviour {
 				sira++;
 				Vector3 pos=new Vector3(0,0,sira*200);
 				Instantiate(yol,pos,Quaternion.identity);
-				float carCount=Random.Range(0,cars.Length);
-				int carC=Mathf.CeilToInt(carCount);
-
-				Instantiate(cars[carC],pos,Quaternion.identity);
+				Instantiate(cars[Random.Range(0,cars.Length)],pos,Quaternion.identity);
 				Destroy(hit3.collider.gameObject);
 
 			}
@@ -464,7 +461,7 @@ public class playerControl : MonoBehaviour {
 
 				closeCarLeft.collider.gameObject.GetComponent<trafficCarAI>().takeOver=false;
 				totalOverTakes++;
-				Transform CE = (Instantiate (CloseEffect, transform.position, Quaternion.identity) as Transform);
+				Transform CE = Instantiate (CloseEffect, transform.position, Quaternion.identity);
 				CE.parent=transform;
 				Destroy (CE.gameObject, 1.5f);
 			}
@@ -475,7 +472,7 @@ public class playerControl : MonoBehaviour {
 			if(closeCar.collider.gameObject.GetComponent<trafficCarAI>()&&closeCar.collider.gameObject.GetComponent<trafficCarAI>().takeOver==true){
 				closeCar.collider.gameObject.GetComponent<trafficCarAI>().takeOver=false;
 				totalOverTakes++;
-				Transform CE = (Instantiate (CloseEffect, transform.position, Quaternion.identity) as Transform);
+				Transform CE = Instantiate (CloseEffect, transform.position, Quaternion.identity);
 				CE.parent=transform;
 				Destroy (CE.gameObject, 1.5f);
 			}
