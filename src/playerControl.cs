@@ -24,7 +24,7 @@ public class playerControl : MonoBehaviour {
 	
 	public Transform right;
 	public Transform left;
-	bool slowDwown = false;
+	bool slowDown = false;
 
 	Quaternion rot;//carı otomatik aşağı indirmek icin
 	private float rotZ;
@@ -253,10 +253,10 @@ public class playerControl : MonoBehaviour {
 		} else {
 			showAds=true;
 		}
-		foreach (Transform tensor in CrushPoints) {
+		foreach (Transform crushPoint in CrushPoints) {
 			RaycastHit hit;
-			Vector3 fwd = tensor.TransformDirection (Vector3.forward);
-			if (Physics.Raycast (tensor.position, fwd, out hit, 5)) {
+			Vector3 fwd = crushPoint.TransformDirection (Vector3.forward);
+			if (Physics.Raycast (crushPoint.position, fwd, out hit, 5)) {
 				if(hit.collider.tag=="car"&&hit.distance<0.5f&&1.5f*speed*5>30){
 					crash=true;
 				}
@@ -289,10 +289,10 @@ public class playerControl : MonoBehaviour {
 		Vector3 fwd1 = transform.TransformDirection (Vector3.forward);
 		if (transform.position.x > 6f) {
 			transform.position=new Vector3(6f,transform.position.y,transform.position.z);
-			slowDwown=true;
+			slowDown=true;
 		}
 		if (transform.position.x < -6f) {
-			slowDwown=true;
+			slowDown=true;
 			transform.position=new Vector3(-6f,transform.position.y,transform.position.z);
 								}
 
@@ -313,7 +313,7 @@ public class playerControl : MonoBehaviour {
 			}
 
 		}
-		if (slowDwown) {
+		if (slowDown) {
 			speed-=Time.deltaTime*10;
 		}
 
@@ -424,21 +424,21 @@ public class playerControl : MonoBehaviour {
 
 						if(Input.GetAxis ("Horizontal")>0||Input.acceleration.x>0){//spring yan
 							RaycastHit saga;if(Physics.Raycast (right.position,Vector3.right,out saga,1)){
-								if(saga.distance<0.25) slowDwown=true;else slowDwown=false;
+								if(saga.distance<0.25) slowDown=true;else slowDown=false;
 							
-							}else{slowDwown=false;}
+							}else{slowDown=false;}
 							}
 					Debug.Log("Overtakes "+totalOverTakes);
 						if(Input.GetAxis ("Horizontal")<0||Input.acceleration.x<0){//spring yan
 
-							RaycastHit solaa;if(Physics.Raycast (left.position,Vector3.left,out solaa,1)){
-								if(solaa.distance<0.25) slowDwown=true;else slowDwown=false;
+							RaycastHit sola;if(Physics.Raycast (left.position,Vector3.left,out sola,1)){
+								if(sola.distance<0.25) slowDown=true;else slowDown=false;
 								
-							}else{slowDwown=false;}
+							}else{slowDown=false;}
 						}
 
 
-						if(slowDwown==false){
+						if(slowDown==false){
 				if(mobileControl){
 					if(useButtons==0){
 						transform.Translate (new Vector3 (Input.acceleration.x*(_handling*2) * Time.deltaTime * (speed / 5), 0, 0));
@@ -503,16 +503,16 @@ public class playerControl : MonoBehaviour {
 		GameObject tdm=GameObject.Find ("TotalDistanceMoney");if(tdm){
 			tdm.GetComponent<Text> ().text=(distance*200).ToString("0.00$");}
 	
-		GameObject ato=GameObject.Find ("CloseOvertakesMoney");if(ato){
-			ato.GetComponent<Text> ().text=(totalOverTakes*10).ToString("0$");}
+		GameObject com=GameObject.Find ("CloseOvertakesMoney");if(com){
+			com.GetComponent<Text> ().text=(totalOverTakes*10).ToString("0$");}
 			
 			GameObject co=GameObject.Find ("CloseOvertakes");if(co){
 				co.GetComponent<Text> ().text=totalOverTakes.ToString("0");}
 
-		GameObject a1=GameObject.Find ("KeepAbove100");if(a1){
-			a1.GetComponent<Text> ().text=over100.ToString("0.00");}
-		GameObject a2=GameObject.Find ("KeepAbove100Money");if(a2){
-			a2.GetComponent<Text> ().text=(over100*5).ToString("0.00$");}
+		GameObject ka=GameObject.Find ("KeepAbove100");if(ka){
+			ka.GetComponent<Text> ().text=over100.ToString("0.00");}
+		GameObject kam=GameObject.Find ("KeepAbove100Money");if(kam){
+			kam.GetComponent<Text> ().text=(over100*5).ToString("0.00$");}
 			GameObject tm=GameObject.Find ("Total");if(tm){
 				float totalmoneyFloat=(distance*200+totalOverTakes*10+over100*5);
 				tm.GetComponent<Text> ().text=Mathf.CeilToInt(totalmoneyFloat).ToString("0$");
