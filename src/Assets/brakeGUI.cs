@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class brakeGUI : MonoBehaviour {
 
     private float level;
-    private float tmpSpeed;
+    private float tmpBrake;
 
     // Use this for initialization
     void Start () {
@@ -39,13 +39,13 @@ public class brakeGUI : MonoBehaviour {
             {
                 //update the level of brake and update the player preferences
                 PlayerPrefs.SetFloat("money", PlayerPrefs.GetFloat("money") - 500);
-                tmpSpeed = PlayerPrefs.GetFloat(carVar.name + "Brake");
+                tmpBrake = PlayerPrefs.GetFloat(carVar.name + "Brake");
 
-                if (tmpSpeed <= 0)
-                    tmpSpeed = 0.2f;
+                if (tmpBrake <= 0)
+                    tmpBrake = 0.2f;
 
-                tmpSpeed = tmpSpeed * (1.05f);
-                PlayerPrefs.SetFloat(carVar.name + "Brake", tmpSpeed);
+                tmpBrake = tmpBrake * (1.05f);
+                PlayerPrefs.SetFloat(carVar.name + "Brake", tmpBrake);
             }
            
         }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class handlingGUI : MonoBehaviour {
 	private float level;
-	private float tmpSpeed;
+	private float tmpHandling;
 	// Use this for initialization
 	void Start () {
 		
@@ -26,12 +26,12 @@ public class handlingGUI : MonoBehaviour {
 			if(car.GetComponent<carProperties>()._isPurhased){
 				PlayerPrefs.SetFloat("money",PlayerPrefs.GetFloat("money") - 500);
 
-				tmpSpeed = PlayerPrefs.GetFloat((car.name+"Handling"));
-				if(tmpSpeed <= 0){
-					tmpSpeed = 0.25f;
+				tmpHandling = PlayerPrefs.GetFloat((car.name+"Handling"));
+				if(tmpHandling <= 0){
+					tmpHandling = 0.25f;
 				}
-				tmpSpeed *= 1.05f;
-				PlayerPrefs.SetFloat((car.name+"Handling"),tmpSpeed);
+				tmpHandling *= 1.05f;
+				PlayerPrefs.SetFloat((car.name+"Handling"),tmpHandling);
 			}
 		}
 	}

@@ -4,16 +4,16 @@ using UnityEngine.UI;
 public class showBonus : MonoBehaviour
 {
 	private Transform player; 
-    private Text cntDownTimer;
+    private Text bonusText;
    
 	void Start()
 	{
 		player = GameObject.FindGameObjectWithTag("Player").transform;
-		cntDownTimer = GetComponent<Text>();
+		bonusText = GetComponent<Text>();
 	}
 
     void Update()
     {
-		cntDownTimer.rectTransform.position = new Vector3(player.position.x+2.15f,player.position.y+0.5f,0);
+		bonusText.rectTransform.position = new Vector3(player.position.x+2.15f,player.position.y+0.5f,0);
     }
 }

@@ -5,7 +5,7 @@ public class trafficCarAI : MonoBehaviour
 	public Transform rayPoint;
 	private Transform player;
 	private float speed;
-	private float tempSpeed;
+	private float targetSpeed;
 	private bool extra ; 
 	private bool canMove = true;
 	private float extraTime = 0.5f;
@@ -14,7 +14,7 @@ public class trafficCarAI : MonoBehaviour
 	void Start()
 	{
 		speed = 15.0f;
-		tempSpeed = Random.Range(4,12);
+		targetSpeed = Random.Range(4,12);
 		player = GameObject.FindWithTag("Player").transform;
 	}
 
@@ -28,7 +28,7 @@ public class trafficCarAI : MonoBehaviour
 			return;
 		}
 
-		if(speed > tempSpeed){
+		if(speed > targetSpeed){
 			speed -= Time.deltaTime;
 		}
 
@@ -46,8 +46,8 @@ public class trafficCarAI : MonoBehaviour
 		}
 
 		if(canMove){
-			float tgetPostion = transform.position.z + 100; 
-			transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, transform.position.y, tgetPostion), Time.deltaTime / speed);
+			float targetZ = transform.position.z + 100; 
+			transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, transform.position.y, targetZ), Time.deltaTime / speed);
 		}
 
 		if(extra){

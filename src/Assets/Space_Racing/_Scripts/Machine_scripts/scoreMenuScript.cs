@@ -3,7 +3,7 @@ using UnityEngine;
 public class scoreMenuScript : MonoBehaviour {
 	private bool animate;
 	public UnityEngine.UI.Text ScoreText;
-	private float temp;
+	private float shownScore;
 
 	// Use this for initialization
 	void Start () {
@@ -17,8 +17,8 @@ public class scoreMenuScript : MonoBehaviour {
 		}
 
 		if(animate){
-			temp = Mathf.Lerp(temp,playerControl.score,Time.deltaTime*3f);
-			ScoreText.text = Mathf.CeilToInt(temp).ToString();
+			shownScore = Mathf.Lerp(shownScore,playerControl.score,Time.deltaTime*3f);
+			ScoreText.text = Mathf.CeilToInt(shownScore).ToString();
 		}
 	}
 }
